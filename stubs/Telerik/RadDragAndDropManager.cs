@@ -59,7 +59,6 @@ namespace Telerik.Windows.Controls.DragDrop {
         static UIElement root;
         static Point pressPoint;
         static DragDropOptions drag;
-        static bool dropAccepted;
 
         public static bool GetAllowDrag(DependencyObject element) {
             return (bool)element.GetValue(AllowDragProperty);
@@ -126,12 +125,11 @@ namespace Telerik.Windows.Controls.DragDrop {
                     return;
                 }
                 drag = options;
-                dropAccepted = false;
                 pressed.CaptureMouse();
                 return;
             }
             drag.Destination = FindDropTarget(current);
-            dropAccepted = false;
+            bool dropAccepted = false;
             if (drag.Destination != null) {
                 DragDropQueryEventArgs query = new DragDropQueryEventArgs(DropQueryEvent, drag.Destination, drag);
                 drag.Destination.RaiseEvent(query);
@@ -151,7 +149,7 @@ namespace Telerik.Windows.Controls.DragDrop {
             drag = null;
             if (options != null) {
                 source.ReleaseMouseCapture();
-                options.Status = dropAccepted ? DragStatus.DragComplete : DragStatus.DragCancel;
+                options.Status = options.Status == DragStatus.DropPossible ? DragStatus.DragComplete : DragStatus.DragCancel;
                 source.RaiseEvent(new DragDropEventArgs(DragInfoEvent, source, options));
             }
         }
