@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using WpfApplication1;
 using Xunit;
 
 namespace WpfApplication1.Tests {
