@@ -177,7 +177,6 @@ namespace WPF.RowReorder {
             // is still among this grid's items.
             if (origin != null && target != null && AssociatedObject.Items.Contains(payload) && e.Options.Status==DragStatus.DragComplete) {
                 //Get the target's DataContext so we know which index it is
-                int newIndex = AssociatedObject.ItemContainerGenerator.IndexFromContainer(target);
                 object targetDataContext=AssociatedObject.ItemContainerGenerator.ItemFromContainer(target);
 
                 var source = AssociatedObject.ItemsSource as IList;
@@ -190,6 +189,7 @@ namespace WPF.RowReorder {
                     reorderableCollection = view.SourceCollection as IReorderable;
                 }
                     if (source!=null) {
+                       int newIndex = source.IndexOf(targetDataContext);
                        // The remove comes before the insert, so newIndex counts positions in the
                        // list without the payload. Example: moving index 2 onto target 5 puts the
                        // payload at 5, just after the target item, which has shifted to 4.
