@@ -160,7 +160,7 @@ namespace WPF.RowReorder {
             //the RadDragAndDropManager will advertize this to the user by setting the DDPossible status.
             if (target != null) {
                 //Allow drop only if the target row belongs to this grid
-                e.QueryResult = ((GridViewRowItem)target).GridViewDataControl == this.AssociatedObject;                
+                e.QueryResult = target.GridViewDataControl == this.AssociatedObject;                
             } else{
                 e.QueryResult=false;
             }
